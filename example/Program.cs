@@ -1,7 +1,8 @@
 // Plays the engine's part for the game in src/: builds its levels in code, as the editor would lay
 // them, runs one frame for each line of standard input and prints what changed.
 // A line holds the keys held during that frame (W, Q, Space, Escape...) and @Name for each object
-// whose trigger the player stands in, which stands in for physics.
+// whose trigger the player stands in, which stands in for physics. A frame takes one physics step,
+// or N of them with ~N (~0 or ~2, as a fast or slow frame rate gives).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -58,6 +59,7 @@ public static class Program
         GameObject player = GameObject.FindWithTag("Player");
         List<KeyCode> keys = new List<KeyCode>();
         List<GameObject> now = new List<GameObject>();
+        int steps = 1, n;
         foreach (string word in line.Split(' ', StringSplitOptions.RemoveEmptyEntries))
         {
             KeyCode key;
@@ -66,6 +68,7 @@ public static class Program
                 GameObject o = GameObject.Find(word.Substring(1));
                 if (o != null && player != null) now.Add(o);
             }
+            else if (word[0] == '~' && int.TryParse(word.Substring(1), out n)) steps = n;
             else if (Enum.TryParse(word, true, out key)) keys.Add(key);
             else Console.WriteLine("no key " + word);
         }
@@ -74,14 +77,19 @@ public static class Program
         GameObject[] objects = GameObject.scene.ToArray();
         foreach (GameObject o in objects)
             if (started.Add(o)) o.SendMessage("Start");
-        foreach (GameObject o in now)
+        for (int step = 0; step < steps; step++)
         {
-            if (!touching.Contains(o)) Touch(o, "OnTriggerEnter", player);
-            if (Live(o)) o.SendMessage("OnTriggerStay", player.GetComponent<Collider>());
+            foreach (GameObject o in objects)
+                if (Live(o)) o.SendMessage("FixedUpdate");
+            foreach (GameObject o in now)
+            {
+                if (!touching.Contains(o)) Touch(o, "OnTriggerEnter", player);
+                if (Live(o)) o.SendMessage("OnTriggerStay", player.GetComponent<Collider>());
+            }
+            foreach (GameObject o in touching)
+                if (!now.Contains(o) && Live(o)) Touch(o, "OnTriggerExit", player);
+            touching = now;
         }
-        foreach (GameObject o in touching)
-            if (!now.Contains(o) && Live(o)) Touch(o, "OnTriggerExit", player);
-        touching = now;
         foreach (GameObject o in objects)
             if (Live(o)) o.SendMessage("Update");
 

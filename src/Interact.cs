@@ -9,6 +9,7 @@ public class Interact : MonoBehaviour {
 
     private GameObject inventory; //Declarations for name of object, item slot
     private GameObject text;
+    private bool near; //Player stands here, so Update listens for the "e" key
     
 
 	// Use this for initialization
@@ -21,8 +22,8 @@ public class Interact : MonoBehaviour {
 	}
 
     // Update is called once per frame
-    //No instructions
-    void Update()  { }
+    //Inspects here, as a frame can hold zero or several physics steps
+    void Update()  { if (near) Inspect(); }
 
    
 
@@ -32,7 +33,7 @@ public class Interact : MonoBehaviour {
         //Inspects the item
         if (target.gameObject.tag == "Player")
         {
-            Inspect();
+            near = true;
         }
     }
 
@@ -44,6 +45,7 @@ public class Interact : MonoBehaviour {
         {
             // Leaving the trigger always hides the text, so it cannot stay on screen after the
             // player walks off.
+            near = false;
             text.GetComponent<GUIText>().enabled = false;
         }
     }

@@ -44,9 +44,10 @@ public class Interactions : MonoBehaviour {
         {
             //Once Something is in the collider of the gold instance, it changes to blue or open
             GetComponent<SpriteRenderer>().sprite = sprites[1];
-            // This overwrites the array sprite on the same frame, so the loaded asset is what
-            // shows; LoadAssetAtPath works only in the editor.
+            // LoadAssetAtPath works only in the editor; a built game keeps the array sprite.
+#if UNITY_EDITOR
             GetComponent<SpriteRenderer>().sprite = Resources.LoadAssetAtPath<Sprite>("Assets/Spirtes/StoneBall.png");
+#endif
         }
     }
     
@@ -55,8 +56,10 @@ public class Interactions : MonoBehaviour {
         if (Target.gameObject.tag == "Player")
         {
             GetComponent<SpriteRenderer>().sprite = sprites[0];
-            // As on enter, the path-loaded sprite replaces sprites[0] as soon as it is set.
+            // As on enter, only the editor loads the sprite by path.
+#if UNITY_EDITOR
             GetComponent<SpriteRenderer>().sprite = Resources.LoadAssetAtPath<Sprite>("Assets/Spirtes/GoldBall.png");
+#endif
         }
     }
 }

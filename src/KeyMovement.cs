@@ -10,13 +10,13 @@ public class KeyMovement : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		// Update uses this every frame, so an Animator is expected on the same GameObject.
+		// FixedUpdate uses this every physics step, so an Animator is expected on the same GameObject.
 		animator = GetComponent<Animator> ();
 	}
 
 	
-	// Update is called once per frame
-	void Update () {
+	// FixedUpdate is called once per physics step, so the force does not hang on the frame rate
+	void FixedUpdate () {
 
 		//NORMALIZE SPEED
 		animator.speed = 1f;

@@ -3,6 +3,7 @@ using UnityEngine;
 public class PickUp : MonoBehaviour {
     /*Script Controls the act of picking something up*/
     private GameObject text; //Controls visual effect of text when near a pickup item
+    private bool near; //Player stands at this item, so Update listens for the "q" key
 
 	// Use this for initialization
 	void Start () {
@@ -14,10 +15,10 @@ public class PickUp : MonoBehaviour {
 	}
 
     // Update is called once per frame
-    //No Instructions
+    //Picks up here, as a frame can hold zero or several physics steps
     void Update()
     {
-
+        if (near) CanPickUp();
     }
 
     /*OnTriggerStay has a player that will pick up an item*/
@@ -25,7 +26,7 @@ public class PickUp : MonoBehaviour {
     {
         if (target.gameObject.tag == "Player")
         {
-            CanPickUp();
+            near = true;
         }
     }
 
@@ -43,6 +44,7 @@ public class PickUp : MonoBehaviour {
     {
         if (target.gameObject.tag == "Player")
         {
+            near = false;
             text.GetComponent<GUIText>().enabled = false;
         }
     }
@@ -84,9 +86,9 @@ public class PickUp : MonoBehaviour {
                 Destroy(newItem);
             }
             Destroy(temp);
-            // If the slot held another item, this object stays and keeps its prompt, now under the
-            // old tag found at Start.
+            // If the slot held another item, this object stays and takes the prompt of its new tag.
             text.GetComponent<GUIText>().enabled = false;
+            text = GameObject.FindGameObjectWithTag(gameObject.tag + "Text");
         }
     }
 }

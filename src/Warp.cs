@@ -10,6 +10,8 @@ public class Warp : MonoBehaviour {
 
     private GameObject text; //Text diplays if the player is at this game object, and is controlled by the if Statments
 
+    private bool inVent; //Player stands in this active vent, so Update listens for the "e" key
+
 	// Use this for initialization
     //Hardcoded Instructions, so make sure you use the correct names for these elements, so far the correct names are finallized
 	void Start () {
@@ -61,8 +63,8 @@ public class Warp : MonoBehaviour {
         text = GameObject.Find(textName); //Look for its prompt text which is just the name + "Text"
 	}
 
-    /*Update is not used*/
-	void Update () {}
+    /*Update listens for the key, as a frame can hold zero or several physics steps*/
+	void Update () { if (inVent) Teleport(); }
 
 	//Using OnTriggerStay because player is the only one that can activate the teleport key
     void OnTriggerStay(Collider target)
@@ -71,7 +73,7 @@ public class Warp : MonoBehaviour {
         // "Active".
         if (this.gameObject.tag == "Active" && target.gameObject.tag == "Player")
         {
-            Teleport();
+            inVent = true;
             // The prompt is shown again on every physics step while the player stays, even right
             // after teleporting.
             text.GetComponent<GUIText>().enabled = true;
@@ -83,6 +85,7 @@ public class Warp : MonoBehaviour {
     {
         if (target.gameObject.tag == "Player")
         {
+            inVent = false;
             text.GetComponent<GUIText>().enabled = false;
         }
     }

@@ -66,6 +66,11 @@ public class GameTests
         Start("TBD");
         Play("W A");
         At(0, 0, 1.2f, Find("Player").GetComponent<Rigidbody>().velocity);
+
+        // A slow frame of two physics steps pushes as far as two frames of one.
+        Start("TBD");
+        Play("W ~2");
+        At(1.2f, 0, 1.2f, Find("Player").GetComponent<Rigidbody>().velocity);
     }
 
     [Fact]
@@ -88,6 +93,9 @@ public class GameTests
         Assert.Equal("Tuna", Find("Inventory").tag);
         Assert.Equal("KeyCard", Find("Tuna").tag);
         Assert.Equal("KeyCard", Sprite("Tuna"));
+        // Released on a frame of two physics steps, Q swaps once.
+        Play("Q @Tuna", "~2 @Tuna");
+        Assert.Equal("KeyCard", Find("Inventory").tag);
     }
 
     [Fact]
@@ -161,6 +169,13 @@ public class GameTests
         Play(Answer("A", "E"));
         Assert.Equal("Active", Find("A").tag);
         Play(Answer("A", "E"));
+        At(30, 10, 12, Find("Player").transform.position);
+
+        // E released on a frame with no physics step still teleports.
+        Start("TBD");
+        Play("@ToolSpot");
+        Play(Answer("A", "E"));
+        Play("@A", "E @A", "~0");
         At(30, 10, 12, Find("Player").transform.position);
     }
 

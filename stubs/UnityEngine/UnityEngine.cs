@@ -173,11 +173,8 @@ namespace UnityEngine
             return Directory.GetFiles(dir).OrderBy(f => f, StringComparer.Ordinal).Select(Asset<T>).ToArray();
         }
 
-        // The path is taken from the project's root, e.g. "Assets/Spirtes/StoneBall.png".
-        public static T LoadAssetAtPath<T>(string path) where T : Object, new()
-        {
-            return File.Exists(Path.Combine(AppContext.BaseDirectory, path)) ? Asset<T>(path) : null;
-        }
+        // Works only in the editor; a built game, as this is, gets null.
+        public static T LoadAssetAtPath<T>(string path) where T : Object { return null; }
 
         static T Asset<T>(string file) where T : Object, new()
         {
