@@ -23,7 +23,7 @@ public class KeyMovement : MonoBehaviour {
 
 		//RESET TIME TO MOVE
 		DtX = 0;
-		// Zeroed each frame so the force reflects only the keys held now.
+		// Zeroed each step so the force reflects only the keys held now.
 		DtZ = 0;
 
 

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Empty behaviour with no fields or callbacks; attaching it changes nothing at runtime.
+/// Empty behaviour whose callbacks do nothing; attaching it changes nothing at runtime.
 /// </summary>
 public class Pre_MadePath : MonoBehaviour {
 
